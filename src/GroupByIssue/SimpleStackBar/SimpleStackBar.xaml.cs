@@ -53,9 +53,6 @@ namespace SimpleStackBar
         {
             base.OnRender(drawingContext);
 
-            var actualWidth = ActualWidth;
-            var actualHeight = ActualHeight;
-
             if (Series?.DataPoints == null) return;
 
             var totalVal = Series.DataPoints.Sum(d => d.Value);
@@ -67,12 +64,12 @@ namespace SimpleStackBar
             foreach (var d in Series.DataPoints)
             {
                 var percentage = totalVal == 0 ? 0 : d.Value / totalVal;
-                var width = percentage * actualWidth;
+                var width = percentage * ActualWidth;
 
                 var actualBrush = d.Color ?? DefaultBrushes[colorIndex % DefaultBrushes.Length];
 
                 if (width > 0)
-                    drawingContext.DrawRectangle(actualBrush, new Pen(actualBrush, 1), new Rect(xPos, 0, width, actualHeight));
+                    drawingContext.DrawRectangle(actualBrush, new Pen(actualBrush, 1), new Rect(xPos, 0, width, ActualHeight));
 
                 xPos += width;
 
