@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
-using static System.Windows.FrameworkPropertyMetadataOptions;
 
 namespace SimpleStackBar
 {
